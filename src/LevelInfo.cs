@@ -1,0 +1,5 @@
+public class LevelInfo
+{
+	public int id;
+	public LevelType levelType;
+}
