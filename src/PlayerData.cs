@@ -180,7 +180,7 @@ public class PlayerData
 		get{
 			// Rereads PlayerPrefs on every get. The default is returned when the key is missing
 			// but is never written.
-			_gold = PlayerPrefs.HasKey (GOLD_KEY)?PlayerPrefs.GetInt (GOLD_KEY):800800800;
+			_gold = PlayerPrefs.HasKey (GOLD_KEY)?PlayerPrefs.GetInt (GOLD_KEY):0;
 			return _gold;
 		}
 		set{

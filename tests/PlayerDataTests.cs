@@ -46,7 +46,7 @@ public class PlayerDataTests : SceneTest
 	public void GoldDefaultsUntilSetAndReportsEachChange()
 	{
 		var data = new PlayerData();
-		Assert.Equal(800800800, data.gold);
+		Assert.Equal(0, data.gold);
 
 		int reported = 0;
 		data.onChangeGold = value => reported = value;
