@@ -29,7 +29,7 @@ public class OperationControl : MonoBehaviour
 				float x = Mathf.Clamp(Input.mousePosition.x,0,Screen.width);
 				// Maps the clamped cursor x to -1..1. For example, x = 0 gives -1, half the width
 				// gives 0 and the full width gives 1.
-				_tilt = 2f*(x/(float)Screen.width) - 1f;
+				_tilt = 2f*(x/Screen.width) - 1f;
 			}
 		} else {
 			switch (GameStateManager.controllerType) {
