@@ -71,10 +71,10 @@ public class RoadSpawner : MonoBehaviour
 		// While reversing, when the rearmost node is still ahead of -20 and the rider is within 20
 		// of it, the farthest node is moved 20 behind it.
 		if (playerControl.accel < 0) {
-			if (minOffset > -20) {
+			if (minOffset > -NODE_OFFSET_X) {
 				var sub = _playerTrans.position.z - minOffset;
-				if (Mathf.Abs (sub) < 20) {
-					maxOffsetTrans.localPosition = new Vector3 (0, 0, minOffset - 20);
+				if (Mathf.Abs (sub) < NODE_OFFSET_X) {
+					maxOffsetTrans.localPosition = new Vector3 (0, 0, minOffset - NODE_OFFSET_X);
 				}
 			}
 
@@ -84,11 +84,11 @@ public class RoadSpawner : MonoBehaviour
 
 				// A node more than 20 behind the rider is recycled to 20 past the farthest active
 				// node. maxOffset is read after the despawn and only counts active nodes.
-				if (_playerTrans.position.z - curZ > 20) {
+				if (_playerTrans.position.z - curZ > NODE_OFFSET_X) {
 					spawnPool.Despawn (_nodes [i]);
 					var trans = spawnPool.Spawn (groundTrans);
 					trans.parent = this.transform;
-					trans.localPosition = new Vector3 (0, 0, maxOffset + 20);
+					trans.localPosition = new Vector3 (0, 0, maxOffset + NODE_OFFSET_X);
 					trans.localRotation = Quaternion.Euler (new Vector3 (0, 90, 0));
 					_nodes [i] = trans;
 				}
